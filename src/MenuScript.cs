@@ -2,12 +2,14 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
 using UnityEngine.UI;
+using AppodealAds.Unity.Api;
+using AppodealAds.Unity.Common;
 
 /// <summary>
 /// Main menu controller: seeds saved progress on first run, grants the daily login reward, runs
 /// rewarded bonus videos and the panel switching, shop and sound toggle.
 /// </summary>
-public class MenuScript : MonoBehaviour
+public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
 {
     /// <summary>
     /// Static so it survives scene reloads; the daily reward check runs only on the first menu load
@@ -41,6 +43,8 @@ public class MenuScript : MonoBehaviour
         Analytics.FlurryAndroid.SetLogEnabled(true);
         Analytics.Flurry.Instance.StartSession("YOUR_FLURRY_API_KEY", "YOUR_FLURRY_API_KEY");
         Analytics.Flurry.Instance.LogEvent("Main menu");
+        Appodeal.setNonSkippableVideoCallbacks(this);
+        Appodeal.initialize(appKey, Appodeal.NON_SKIPPABLE_VIDEO);
         // "Coins" acts as the first-run marker; all default keys are written together so later
         // reads of any of them find a value.
         if (!PlayerPrefs.HasKey("Coins"))
@@ -182,6 +186,7 @@ public class MenuScript : MonoBehaviour
 
     public void LookAdvert()
     {
+        Appodeal.show(Appodeal.NON_SKIPPABLE_VIDEO);
     }
 
     /// <summary>
@@ -245,6 +250,7 @@ public class MenuScript : MonoBehaviour
     public void RewardsVideoPlay(int numVideo)
     {
         numOfVideo = numVideo;
+        LookAdvert();
     }
 
     void CheckDate()
