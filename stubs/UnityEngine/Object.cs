@@ -227,7 +227,7 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Quaternion localRotation;
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent { get { return parentTransform; } }
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index)
