@@ -24,7 +24,7 @@ public static class LevelScene
         for (int n = 1; n <= 6; n++)
             Level(levels, n);
 
-        GameObject camera = Make("Main Camera", null, 0f, 2f);
+        GameObject camera = Make("Main Camera", null);
         camera.transform.localPosition = new Vector3(0f, 2f, -10f);
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();

@@ -10,7 +10,7 @@ public static class MenuScene
 {
     public static void Build()
     {
-        GameObject camera = Make("Main Camera", null, 0f, 0f);
+        GameObject camera = Make("Main Camera", null);
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
         camera.AddComponent<AudioSource>().Play();
