@@ -166,24 +166,29 @@ public static class Host
         if (!clicked.activeInHierarchy || button != null && !button.interactable)
             return path + ": can't be clicked";
         string[] names = target.Split('.');
-        Component owner = Owner(clicked.transform, names[0]);
+        Component owner = null;
+        for (Transform t = clicked.transform; t != null && owner == null; t = t.parent)
+            owner = Own(t, names[0]);
         foreach (Transform root in PlayerLoop.Roots)
-            owner = owner ?? Owner(root, names[0], true);
+            owner = owner ?? Below(root, names[0]);
         owner.GetType().GetMethod(names[1]).Invoke(owner, BindingFlags.DoNotWrapExceptions, null,
             argument == null ? null : new object[] { argument.Value }, null);
         return "clicked " + path;
     }
 
-    static Component Owner(Transform start, string type, bool down = false)
+    static Component Own(Transform holder, string type)
     {
-        foreach (Component c in start.GetComponents<Component>())
+        foreach (Component c in holder.GetComponents<Component>())
             if (c.GetType().Name == type)
                 return c;
-        if (!down)
-            return start.parent == null ? null : Owner(start.parent, type);
-        Component found = null;
-        foreach (Transform child in start.Children())
-            found = found ?? Owner(child, type, true);
+        return null;
+    }
+
+    static Component Below(Transform top, string type)
+    {
+        Component found = Own(top, type);
+        foreach (Transform child in top.Children())
+            found = found ?? Below(child, type);
         return found;
     }
 
