@@ -28,10 +28,11 @@ public static class Host
             PlayerLoop.AddScene("Level", LevelScene.Build);
         }
         SceneManager.LoadScene(0);
+        PlayerLoop.LoadRequested();
     }
 
-    /// <summary>Runs one command line; false at quit.</summary>
-    public static bool Execute(string line)
+    /// <summary>Runs one command line.</summary>
+    public static void Execute(string line)
     {
         string[] words = line.Trim().Split(' ', 2);
         string rest = words.Length > 1 ? words[1].Trim() : "";
@@ -42,6 +43,7 @@ public static class Host
                     SceneManager.LoadScene(index);
                 else
                     SceneManager.LoadScene(rest);
+                PlayerLoop.LoadRequested();
                 Console.WriteLine("loaded " + rest);
                 break;
             case "click":
@@ -69,14 +71,13 @@ public static class Host
                 break;
             case "quit":
                 Application.Quit();
-                return false;
+                break;
             case "":
                 break;
             default:
                 Console.WriteLine("unknown command: " + words[0]);
                 break;
         }
-        return true;
     }
 
     public static void Run(float seconds)
@@ -192,17 +193,21 @@ public static class Host
         return found;
     }
 
-    /// <summary>The object's active state and whichever of text, colour, fill and interactable it has.</summary>
+    /// <summary>
+    /// The object's active state and world position, and whichever of text, colour, fill,
+    /// interactable and scrollbar value it has.
+    /// </summary>
     public static string Show(string path)
     {
         GameObject shown = Find(path);
         if (shown == null)
             return path + ": not found";
-        StringBuilder line = new StringBuilder(path + ": active=" + shown.activeInHierarchy);
+        StringBuilder line = new StringBuilder(path + ": active=" + shown.activeInHierarchy + " position=" + shown.transform.position);
         Text text = shown.GetComponent<Text>();
         Image image = shown.GetComponent<Image>();
         SpriteRenderer sprite = shown.GetComponent<SpriteRenderer>();
         Button button = shown.GetComponent<Button>();
+        Scrollbar scrollbar = shown.GetComponent<Scrollbar>();
         if (text != null)
             line.Append(" text=\"" + text.text + "\"");
         if (image != null)
@@ -211,6 +216,8 @@ public static class Host
             line.Append(" color=" + sprite.color);
         if (button != null)
             line.Append(" interactable=" + button.interactable);
+        if (scrollbar != null)
+            line.Append(" value=" + scrollbar.value.ToString(CultureInfo.InvariantCulture));
         return line.ToString();
     }
 }

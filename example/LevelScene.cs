@@ -4,8 +4,8 @@ using UnityEngine.UI;
 using static Build;
 
 /// <summary>
-/// Builds the level scene (build index 1) in code, as shared/SCENES.md lists it: six maps, five
-/// cars, the HUD and its panels, the scene's own Russian labels and blank placeholder art.
+/// Builds the level scene (build index 1) in code: six maps, five cars, the HUD and its panels, the
+/// scene's own Russian labels and blank placeholder art.
 /// </summary>
 public static class LevelScene
 {

@@ -3,8 +3,8 @@ using UnityEngine.UI;
 using static Build;
 
 /// <summary>
-/// Builds the menu scene (build index 0, "Menu") in code, as shared/SCENES.md lists it: the objects
-/// that the scripts reach, the scene's own Russian labels and blank placeholder art.
+/// Builds the menu scene (build index 0, "Menu") in code: the objects that the scripts reach, the
+/// scene's own Russian labels and blank placeholder art.
 /// </summary>
 public static class MenuScene
 {

@@ -1,21 +1,24 @@
 using System;
+using UnityEngine;
 
 /// <summary>
 /// The example host: loads the menu, then reads one command a line from standard input until
-/// quit or the end of the input. See the README for the commands.
+/// the game quits (the quit command, or the menu's Exit) or the input ends. See the README for the
+/// commands.
 /// </summary>
 public static class Program
 {
     public static void Main()
     {
+        bool quit = false;
+        Application.quitting += () => quit = true;
         Host.Start();
         string line;
-        while ((line = Console.ReadLine()) != null)
+        while (!quit && (line = Console.ReadLine()) != null)
         {
             try
             {
-                if (!Host.Execute(line))
-                    break;
+                Host.Execute(line);
             }
             catch (Exception e)
             {

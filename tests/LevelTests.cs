@@ -4,18 +4,21 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The level jobs L1-L16 of shared/JOBS.md, then the rules they rest on.</summary>
+/// <summary>The level jobs L1-L16, then the rules they rest on.</summary>
 public class LevelTests : SceneTest
 {
     const string Gas = "Interface/GamePanel/Gas";
     const string Brake = "Interface/GamePanel/Brake";
 
-    /// <summary>Starts level n from the menu, as the map button does, and runs two frames.</summary>
+    /// <summary>
+    /// Starts level n from the menu, as the map button does, and runs the menu's last frame and two
+    /// frames of the level.
+    /// </summary>
     static void Play(int level)
     {
         Menu();
         MenuScript.levelBttns(level);
-        Host.Run(0.04f);
+        Host.Run(0.06f);
     }
 
     static CarScript Car { get { return GameObject.FindGameObjectWithTag("CAR").transform.GetChild(0).GetComponent<CarScript>(); } }
@@ -39,7 +42,7 @@ public class LevelTests : SceneTest
         PlayerPrefs.SetInt("Car", 3);
         PlayerPrefs.SetInt("Level2Record", 30);
         MenuScript.levelBttns(2);
-        Host.Frame();
+        Host.Run(0.04f);
 
         Assert.True(Shown("LEVELS/Level2"));
         Assert.False(Shown("LEVELS/Level1"));
@@ -51,7 +54,7 @@ public class LevelTests : SceneTest
 
         Click("Interface/GamePanel/Pause", "Interface.pauseOn");
         Click("Interface/pp/Restart", "Interface.RestartTheLevel");
-        Host.Frame();
+        Host.Run(0.04f);
         Assert.False(Shown("Interface/tutorial"));
     }
 
@@ -178,6 +181,7 @@ public class LevelTests : SceneTest
         Click("Interface/GamePanel/Pause", "Interface.pauseOn");
         Click("Interface/pp/Menu", "Interface.gotomenu");
         Assert.Equal(203, PlayerPrefs.GetInt("Coins"));
+        Host.Run(0.04f);
         Assert.NotNull(GameObject.Find("Canvas"));
     }
 
@@ -224,7 +228,7 @@ public class LevelTests : SceneTest
         Assert.Equal(200 + 87 + bonus, PlayerPrefs.GetInt("Coins"));
 
         Click("Interface/WinPanel/Next", "Interface.NextLevel");
-        Host.Frame();
+        Host.Run(0.04f);
         Assert.Equal(2, Interface.LevelNumber);
         Assert.True(Shown("LEVELS/Level2"));
     }

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The menu jobs M1-M15 of shared/JOBS.md, then the rules they rest on.</summary>
+/// <summary>The menu jobs M1-M15, then the rules they rest on.</summary>
 public class MenuTests : SceneTest
 {
     const string Maps = "Canvas/Panels/Maps/ScrollRect/Content/Map";
@@ -241,15 +241,15 @@ public class MenuTests : SceneTest
     {
         Menu();
         GameObject menuList = Host.Find("Canvas/MenuList");
-        GameObject loading = Host.Find("Canvas/Loading");
 
         Click(Maps + "1", "MenuScript.levelBttns", 1);
+        Host.Frame();
 
         Assert.False(menuList.activeSelf);
-        Assert.True(loading.activeSelf);
+        Assert.True(Host.Find("Canvas/Loading").activeInHierarchy);
         Assert.Equal(1, Interface.LevelNumber);
-        Assert.Null(GameObject.Find("Canvas"));
         Host.Frame();
+        Assert.Null(GameObject.Find("Canvas"));
         Assert.True(Host.Find("LEVELS/Level1").activeSelf);
     }
 
@@ -372,7 +372,7 @@ public class MenuTests : SceneTest
     public void M13_LoadingShowsATipInThePlayersLanguage()
     {
         Menu();
-        MenuScript.LoadingMessage.SetActive(true);
+        Click(Maps + "1", "MenuScript.levelBttns", 1);
         Host.Frame();
 
         string[] russian = (string[])typeof(Tips).GetField("tipsListRu", BindingFlags.NonPublic | BindingFlags.Instance)

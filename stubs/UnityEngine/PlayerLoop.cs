@@ -15,7 +15,7 @@ namespace UnityEngine
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
-        static bool loading, inFrame;
+        static bool loading, loadDue;
         static int pendingScene = -1;
 
         /// <summary>The root objects of the loaded scene, in the order they were made.</summary>
@@ -36,17 +36,19 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame: Time advances by seconds times timeScale; Start runs on scripts not yet
-        /// started, then FixedUpdate, Update and LateUpdate on enabled scripts of active objects;
-        /// then the Invoke calls and delayed Destroys that fall due; then a requested scene loads.
+        /// One frame: first a scene requested before the previous frame, or during it, loads; Time
+        /// advances by seconds times timeScale; Start runs on scripts not yet started, then
+        /// FixedUpdate, Update and LateUpdate on enabled scripts of active objects; then the Invoke
+        /// calls and delayed Destroys that fall due.
         /// </summary>
         public static void Step(float seconds)
         {
+            if (loadDue)
+                LoadRequested();
             down.UnionWith(pressed);
             pressed.Clear();
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            inFrame = true;
             for (int i = 0; i < scripts.Count; i++)
             {
                 MonoBehaviour script = scripts[i];
@@ -61,15 +63,9 @@ namespace UnityEngine
                     if (scripts[i].started && Runs(scripts[i]))
                         Send(scripts[i], message, null);
             RunTimers();
-            inFrame = false;
             down.Clear();
             scripts.RemoveAll(s => !s.alive);
-            if (pendingScene >= 0)
-            {
-                int index = pendingScene;
-                pendingScene = -1;
-                LoadNow(index);
-            }
+            loadDue = pendingScene >= 0;
         }
 
         static bool Runs(MonoBehaviour script)
@@ -142,10 +138,8 @@ namespace UnityEngine
 
         internal static void Load(int index)
         {
-            if (inFrame)
-                pendingScene = index;
-            else
-                LoadNow(index);
+            pendingScene = index;
+            loadDue = false;
         }
 
         internal static void Load(string name)
@@ -153,8 +147,12 @@ namespace UnityEngine
             Load(scenes.FindIndex(s => s.name == name));
         }
 
-        static void LoadNow(int index)
+        /// <summary>Loads the requested scene at once: the host's own loads, and a due request.</summary>
+        public static void LoadRequested()
         {
+            int index = pendingScene;
+            pendingScene = -1;
+            loadDue = false;
             foreach (Transform root in roots.ToArray())
                 root.gameObject.DestroyNow();
             scripts.Clear();

@@ -52,10 +52,14 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
-        /// <summary>Sends OnApplicationQuit to every script and saves PlayerPrefs.</summary>
+        /// <summary>Raised when the application quits.</summary>
+        public static event Action quitting;
+
+        /// <summary>Sends OnApplicationQuit to every script, saves PlayerPrefs and raises quitting.</summary>
         public static void Quit()
         {
             PlayerLoop.Quit();
+            quitting?.Invoke();
         }
     }
 

@@ -5,8 +5,9 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         /// <summary>
-        /// When the current frame ends (at once when no frame is running), destroys every object of
-        /// the loaded scene, builds the requested one and awakes it.
+        /// The loaded scene stays through the next frame (the rest of the current one, when a frame
+        /// is running); when the frame after that begins, every object of it is destroyed and the
+        /// requested scene is built and awoken.
         /// </summary>
         public static void LoadScene(int sceneBuildIndex)
         {
