@@ -13,7 +13,7 @@ public class ColliderToMesh : MonoBehaviour
 		pc2 = gameObject.GetComponent<PolygonCollider2D>();
 		int totalPoints = 0;
 
-		totalPoints = pc2.GetTotalPointCount();
+		totalPoints = pc2.points.Length;
 
 		MeshFilter mf = GetComponent<MeshFilter>();
 		Mesh mesh = new Mesh();

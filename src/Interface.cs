@@ -293,8 +293,12 @@ public class Interface : MonoBehaviour {
         // Each continue within a run doubles the price: 1, 2, 4, 8. It resets when the scene
         // reloads.
         continueCost *= 2;
+        // The loss banked the coins and its bonus; they are taken back so that the run's end banks
+        // them once.
+        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - cs.coinsInt - int.Parse(LosePanel.transform.FindChild("Bonus").GetComponent<Text>().text));
+        coinsAdded = false;
         cs.currentFuel = cs.fuelSize * 3f / 4f; //Хп топлива до 75%
-        cs.gameObject.transform.localRotation = new Quaternion(0.0f, 0.0f, 0.0f, 0.0f); //переворачиваем машину
+        cs.gameObject.transform.localRotation = Quaternion.identity; //переворачиваем машину
         LosePanel.gameObject.SetActive(false);
         GamePanel.gameObject.SetActive(true);
         if (!cs.gameObject.activeInHierarchy)

@@ -63,12 +63,11 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
             // Five dot-separated flags, one per reward day; "1" marks a day already claimed.
             PlayerPrefs.SetString("Reward", "0.0.0.0.0");
 
-            // Stored as "HH:mm"; CheckDateForBonusVideo parses characters 0-1 and 3-4, so every
-            // value must keep this exact format.
-            PlayerPrefs.SetString("MovieC1", "00:00");
-            PlayerPrefs.SetString("MovieC2", "00:00");
-            PlayerPrefs.SetString("MovieC3", "00:00");
-            PlayerPrefs.SetString("MovieD", "00:00");
+            // When each bonus video was last watched; a date far in the past leaves them all free.
+            PlayerPrefs.SetString("MovieC1", "01/01/2000");
+            PlayerPrefs.SetString("MovieC2", "01/01/2000");
+            PlayerPrefs.SetString("MovieC3", "01/01/2000");
+            PlayerPrefs.SetString("MovieD", "01/01/2000");
 
             Save();
         }
@@ -130,9 +129,8 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
     /// </summary>
     public void onNonSkippableVideoFinished()
     {
-        // TimeSpan string starts "hh:mm", so the first five characters are the "HH:mm" form the
-        // cooldown check expects.
-        string timeFromClick = DateTime.Now.TimeOfDay.ToString().Substring(0, 5);
+        // Date and time, in the current culture, as CheckDateForBonusVideo reads them back.
+        string timeFromClick = DateTime.Now.ToString();
 
         if(!isDollarVideo)
         {
@@ -195,49 +193,41 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
     void CheckDateForBonusVideo()
     {
         DateTime date = DateTime.Now;
-        // Minutes since midnight, e.g. 14:35 gives 14*60+35 = 875.
-        int min = int.Parse(date.TimeOfDay.ToString().Substring(0, 2)) * 60 +
-            int.Parse(date.TimeOfDay.ToString().Substring(3, 2));
 
-        print(min);
+        print(date);
 
         string c1Min = PlayerPrefs.GetString("MovieC1");
         string c2Min = PlayerPrefs.GetString("MovieC2");
         string c3Min = PlayerPrefs.GetString("MovieC3");
         string dMin = PlayerPrefs.GetString("MovieD");
 
-        int c1End = int.Parse(c1Min.Substring(0, 2)) * 60 +
-            int.Parse(c1Min.Substring(3, 2));
+        DateTime c1End = Convert.ToDateTime(c1Min);
 
-        int c2End = int.Parse(c2Min.Substring(0, 2)) * 60 +
-            int.Parse(c2Min.Substring(3, 2));
+        DateTime c2End = Convert.ToDateTime(c2Min);
 
-        int c3End = int.Parse(c3Min.Substring(0, 2)) * 60 +
-            int.Parse(c3Min.Substring(3, 2));
+        DateTime c3End = Convert.ToDateTime(c3Min);
 
 
-        int dEnd = int.Parse(dMin.Substring(0, 2)) * 60 +
-            int.Parse(dMin.Substring(3, 2));
+        DateTime dEnd = Convert.ToDateTime(dMin);
 
 
-        // Compares minute-of-day only, so the window does not carry across midnight: watched at
-        // 23:30 (1410) and checked at 00:30 (30) gives 1380, not blocked.
-        if (Math.Abs(min - c1End) < 180)
+        // Whole dates are compared, so a watch on an earlier day at the same hour does not count.
+        if (Math.Abs((date - c1End).TotalMinutes) < 180)
         {
             blockedMovie.transform.parent.parent.GetChild(1).GetComponent<Button>().interactable = false;
         }
 
-        if (Math.Abs(min - c2End) < 180)
+        if (Math.Abs((date - c2End).TotalMinutes) < 180)
         {
             blockedMovie.transform.parent.parent.GetChild(2).GetComponent<Button>().interactable = false;
         }
 
-        if (Math.Abs(min - c3End) < 180)
+        if (Math.Abs((date - c3End).TotalMinutes) < 180)
         {
             blockedMovie.transform.parent.parent.GetChild(3).GetComponent<Button>().interactable = false;
         }
 
-        if (Math.Abs(min - dEnd) < 180)
+        if (Math.Abs((date - dEnd).TotalMinutes) < 180)
         {
             // The dollar video shares the list with coin videos at child 0.
             blockedMovie.transform.parent.parent.GetChild(0).GetComponent<Button>().interactable = false; ;
@@ -296,6 +286,7 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
         // Hides the menu and shows the reward panel until RewardOk restores it.
         if (isTime)
         {
+            PlayerPrefs.SetString("LastTimePlayed", nowDate.ToString());
             levelChanger.gameObject.SetActive(false);
             GameObject.Find("Canvas").transform.GetChild(1).gameObject.SetActive(false);
             coinText.transform.parent.gameObject.SetActive(false);

@@ -11,6 +11,7 @@ public class SmoothCamera : MonoBehaviour
     public WheelJoint2D sc;
     public float dampTime = 0.15f;
     private Vector3 velocity = Vector3.zero;
+    private Vector3 bgVelocity = Vector3.zero;
     public float offsetx = 0;
     public float offsety = 0;
 
@@ -88,8 +89,7 @@ public class SmoothCamera : MonoBehaviour
                 
             
         }
-        // Shares velocity with the camera damping above, so both smoothings affect each other.
-        bg.transform.position = Vector3.SmoothDamp(bg.transform.position, newV, ref velocity, 1f);
+        bg.transform.position = Vector3.SmoothDamp(bg.transform.position, newV, ref bgVelocity, 1f);
   
     }
 }

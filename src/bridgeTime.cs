@@ -35,7 +35,7 @@ public class bridgeTime : MonoBehaviour
         print(middle);
         // The loop stops before the last piece, which keeps the first piece's height. With
         // countImpair = 6 and UpperBridge set, middle is 3 and the heights above piece 0 are 0,
-        // 0.02, 0.04, 0.06, 0.08, 0.06, 0.
+        // 0.02, 0.04, 0.06, 0.04, 0.02, 0.
         if (UpperBridge)
         {
             for (int i = 1; i < bridge.Length - 1; i++)
@@ -45,7 +45,7 @@ public class bridgeTime : MonoBehaviour
                 }
                 else if (i == middle + 1)
                 {
-                    bridge[i].transform.localPosition = new Vector3(bridge[i].transform.localPosition.x, bridge[i - 1].transform.localPosition.y + offsetY);
+                    bridge[i].transform.localPosition = new Vector3(bridge[i].transform.localPosition.x, bridge[i - 1].transform.localPosition.y - offsetY);
                 }
                 else
                 {
@@ -62,7 +62,7 @@ public class bridgeTime : MonoBehaviour
                 }
                 else if (i == middle + 1)
                 {
-                    bridge[i].transform.localPosition = new Vector3(bridge[i].transform.localPosition.x, bridge[i - 1].transform.localPosition.y - offsetY);
+                    bridge[i].transform.localPosition = new Vector3(bridge[i].transform.localPosition.x, bridge[i - 1].transform.localPosition.y + offsetY);
                    
                 }
                 else

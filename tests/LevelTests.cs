@@ -267,9 +267,11 @@ public class LevelTests : SceneTest
         Assert.Equal("0", TextOf("Interface/LosePanel/Bonus"));
         Assert.Equal("1", TextOf("Interface/LosePanel/Continue/Price/Text"));
 
+        Car.transform.localRotation = new Quaternion(0f, 0f, 1f, 0f);
         Click("Interface/LosePanel/Continue", "Interface.ContinueTheGame");
         Assert.Equal(4, PlayerPrefs.GetInt("Dollars"));
         Assert.Equal(7.5f, Car.currentFuel);
+        Assert.Equal(1f, Car.transform.localRotation.w);
         Assert.False(Shown("Interface/LosePanel"));
         Assert.False(Car.ControlCar[0].clickedIs);
 
@@ -278,6 +280,24 @@ public class LevelTests : SceneTest
         Drive(0.1f);
         Assert.True(Shown("Interface/LosePanel"));
         Assert.Equal("2", TextOf("Interface/LosePanel/Continue/Price/Text"));
+    }
+
+    [Fact]
+    public void L8_ContinueTakesBackWhatTheLossBankedSoTheRunBanksOnce()
+    {
+        Play(1);
+        Drive(1f);
+        Car.coinsInt = 30;
+        Car.currentFuel = 0.01f;
+        Host.Frame();
+        Assert.Equal(230 + int.Parse(TextOf("Interface/LosePanel/Bonus")), PlayerPrefs.GetInt("Coins"));
+
+        Click("Interface/LosePanel/Continue", "Interface.ContinueTheGame");
+        Assert.Equal(200, PlayerPrefs.GetInt("Coins"));
+
+        Car.coinsInt = 40;
+        Hud.Win();
+        Assert.Equal(240 + int.Parse(TextOf("Interface/WinPanel/Bonus")), PlayerPrefs.GetInt("Coins"));
     }
 
     [Fact]
@@ -308,6 +328,8 @@ public class LevelTests : SceneTest
     public void L10_CameraFollowsTheCarAndTheBackgroundMoves()
     {
         Play(1);
+        Host.Run(1f);
+        Assert.Equal(0f, Host.Find("LEVELS/Level1/BG").transform.position.y);
         Drive(3f);
         Transform camera = Host.Find("Main Camera").transform;
         Transform background = Host.Find("LEVELS/Level1/BG").transform;
@@ -433,10 +455,10 @@ public class LevelTests : SceneTest
     public void L15_BridgesAreLaidAsAnArchOrADip()
     {
         Play(1);
-        Assert.Equal(new[] { 0f, 0.02f, 0.04f, 0.06f, 0.08f, 0.06f, 0f }, Heights());
+        Assert.Equal(new[] { 0f, 0.02f, 0.04f, 0.06f, 0.04f, 0.02f, 0f }, Heights());
 
         Play(2);
-        Assert.Equal(new[] { 0f, -0.02f, -0.04f, -0.06f, -0.08f, -0.06f, 0f }, Heights());
+        Assert.Equal(new[] { 0f, -0.02f, -0.04f, -0.06f, -0.04f, -0.02f, 0f }, Heights());
     }
 
     static float[] Heights()

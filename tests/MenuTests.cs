@@ -19,8 +19,6 @@ public class MenuTests : SceneTest
     static void MenuAfter(Action change)
     {
         Menu();
-        foreach (string movie in new[] { "MovieC1", "MovieC2", "MovieC3", "MovieD" })
-            PlayerPrefs.SetString(movie, DateTime.Now.AddHours(12).ToString("HH:mm"));
         change();
         Menu();
     }
@@ -42,8 +40,8 @@ public class MenuTests : SceneTest
         Assert.Equal("4f3f5f2f3f3", PlayerPrefs.GetString("Tuning4"));
         Assert.Equal("01/01/2000", PlayerPrefs.GetString("LastTimePlayed"));
         Assert.Equal("0.0.0.0.0", PlayerPrefs.GetString("Reward"));
-        Assert.Equal("00:00", PlayerPrefs.GetString("MovieC3"));
-        Assert.Equal("00:00", PlayerPrefs.GetString("MovieD"));
+        Assert.Equal("01/01/2000", PlayerPrefs.GetString("MovieC3"));
+        Assert.Equal("01/01/2000", PlayerPrefs.GetString("MovieD"));
         for (int i = 2; i < 7; i++)
             Assert.True(PlayerPrefs.HasKey("IsLevel" + i + "Opened"));
         Assert.Contains("string\tTuning1\t1f2f3f1f1f1", File.ReadAllText(PlayerPrefs.path));
@@ -65,6 +63,12 @@ public class MenuTests : SceneTest
         Click("Canvas/Panels/RewardPanel/OK", "MenuScript.RewardOk");
         Assert.False(Host.Find("Canvas/Panels/RewardPanel").activeSelf);
         Assert.True(Host.Find("Canvas/MenuList").activeSelf);
+
+        // Launched again the same day, without the quit that saves the time.
+        MenuScript.isFirstLoad = true;
+        Menu();
+        Assert.False(Host.Find("Canvas/Panels/RewardPanel").activeSelf);
+        Assert.Equal(300, PlayerPrefs.GetInt("Coins"));
     }
 
     [Fact]
@@ -128,7 +132,7 @@ public class MenuTests : SceneTest
         Click(Videos + "CoinVideo1", "MenuScript.RewardsVideoPlay", 0);
         Assert.Equal(400, PlayerPrefs.GetInt("Coins"));
         Assert.False(Interactable(Videos + "CoinVideo1"));
-        Assert.Equal(DateTime.Now.TimeOfDay.ToString().Substring(0, 5), PlayerPrefs.GetString("MovieC1"));
+        Assert.InRange((DateTime.Now - Convert.ToDateTime(PlayerPrefs.GetString("MovieC1"))).TotalSeconds, 0, 60);
         Assert.Equal(Videos + "DollarVideo: can't be clicked", Host.Click(Videos + "DollarVideo", "MenuScript.RewardsVideoPlay", 3));
 
         Click(Videos + "CoinVideo2", "MenuScript.RewardsVideoPlay", 1);
@@ -143,33 +147,19 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M4_VideoWatchedWithinTheCooldownIsDisabled()
+    public void M4_VideoWatchedWithinTheCooldownIsDisabledUntil180MinutesHavePassed()
     {
-        MenuAfter(() => PlayerPrefs.SetString("MovieC2", DateTime.Now.ToString("HH:mm")));
-
-        Assert.True(Interactable(Videos + "CoinVideo1"));
-        Assert.False(Interactable(Videos + "CoinVideo2"));
-        Assert.True(Interactable(Videos + "CoinVideo3"));
-    }
-
-    [Fact]
-    public void M4_CooldownEndsAt180Minutes()
-    {
-        DateTime now;
-        do
+        DateTime now = DateTime.Now;
+        MenuAfter(() =>
         {
-            now = DateTime.Now;
-            // Away from midnight, so the minute of the day does not wrap.
-            int direction = now.Hour < 12 ? 1 : -1;
-            MenuAfter(() =>
-            {
-                PlayerPrefs.SetString("MovieC1", now.AddMinutes(179 * direction).ToString("HH:mm"));
-                PlayerPrefs.SetString("MovieC2", now.AddMinutes(180 * direction).ToString("HH:mm"));
-            });
-        } while (DateTime.Now.Minute != now.Minute);
+            PlayerPrefs.SetString("MovieC1", now.AddMinutes(-179).ToString());
+            PlayerPrefs.SetString("MovieC2", now.AddMinutes(-180).ToString());
+            PlayerPrefs.SetString("MovieC3", now.AddDays(-1).ToString());
+        });
 
         Assert.False(Interactable(Videos + "CoinVideo1"));
         Assert.True(Interactable(Videos + "CoinVideo2"));
+        Assert.True(Interactable(Videos + "CoinVideo3"));
     }
 
     [Fact]
