@@ -11,9 +11,7 @@ public class ColliderToMesh : MonoBehaviour
 	void Awake()
 	{
 		pc2 = gameObject.GetComponent<PolygonCollider2D>();
-		int totalPoints = 0;
-
-		totalPoints = pc2.points.Length;
+		int totalPoints = pc2.points.Length;
 
 		MeshFilter mf = GetComponent<MeshFilter>();
 		Mesh mesh = new Mesh();

@@ -343,20 +343,19 @@ public class Interface : MonoBehaviour {
         coinsCount.text = cs.coinsInt.ToString();
         // Bonus is the average speed divided by 150, times coins, truncated: average 75 with 10
         // coins gives 5.
-        float b = (float.Parse(cSpeedText.text) / 150f) * (float)(cs.coinsInt);
-        int c = (int)b;
-        bonusCount.text = c.ToString();
+        int bonus = (int)((float.Parse(cSpeedText.text) / 150f) * cs.coinsInt);
+        bonusCount.text = bonus.ToString();
 
         WinPanel.gameObject.SetActive(true);
 
         WinPanel.transform.FindChild("Score").GetComponent<Text>().text = cs.coinsInt.ToString();
-        WinPanel.transform.FindChild("Bonus").GetComponent<Text>().text = c.ToString();
+        WinPanel.transform.FindChild("Bonus").GetComponent<Text>().text = bonus.ToString();
 
         GamePanel.gameObject.SetActive(false);
 
         if (!coinsAdded) {
             // Winning banks both the collected coins and the speed bonus.
-            PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + cs.coinsInt + c));
+            PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + cs.coinsInt + bonus));
             coinsAdded = true;
         }
     }
@@ -379,22 +378,20 @@ public class Interface : MonoBehaviour {
 
         coinsCount.text = "Собрано монет: " + cs.coinsInt.ToString();
 
-        float b = (float.Parse(cSpeedText.text) / 150f) * (float)(cs.coinsInt);
+        int bonus = (int)((float.Parse(cSpeedText.text) / 150f) * cs.coinsInt);
+        bonusCount.text = "Бонус: " + bonus;
 
-        int c = (int)b;
-        bonusCount.text = "Бонус: " + c;
-
-        print("Bonus" + c);
+        print("Bonus" + bonus);
 
         LosePanel.gameObject.SetActive(true);
 
         LosePanel.transform.FindChild("Score").GetComponent<Text>().text = cs.coinsInt.ToString();
-        LosePanel.transform.FindChild("Bonus").GetComponent<Text>().text = c.ToString();
+        LosePanel.transform.FindChild("Bonus").GetComponent<Text>().text = bonus.ToString();
 
         GamePanel.gameObject.SetActive(false);
 
         if (!coinsAdded) {
-            PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + cs.coinsInt + c));
+            PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + cs.coinsInt + bonus));
             coinsAdded = true;
         }
     }

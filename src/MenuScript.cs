@@ -196,19 +196,14 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
 
         print(date);
 
-        string c1Min = PlayerPrefs.GetString("MovieC1");
-        string c2Min = PlayerPrefs.GetString("MovieC2");
-        string c3Min = PlayerPrefs.GetString("MovieC3");
-        string dMin = PlayerPrefs.GetString("MovieD");
+        DateTime c1End = Convert.ToDateTime(PlayerPrefs.GetString("MovieC1"));
 
-        DateTime c1End = Convert.ToDateTime(c1Min);
+        DateTime c2End = Convert.ToDateTime(PlayerPrefs.GetString("MovieC2"));
 
-        DateTime c2End = Convert.ToDateTime(c2Min);
-
-        DateTime c3End = Convert.ToDateTime(c3Min);
+        DateTime c3End = Convert.ToDateTime(PlayerPrefs.GetString("MovieC3"));
 
 
-        DateTime dEnd = Convert.ToDateTime(dMin);
+        DateTime dEnd = Convert.ToDateTime(PlayerPrefs.GetString("MovieD"));
 
 
         // Whole dates are compared, so a watch on an earlier day at the same hour does not count.
@@ -230,7 +225,7 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
         if (Math.Abs((date - dEnd).TotalMinutes) < 180)
         {
             // The dollar video shares the list with coin videos at child 0.
-            blockedMovie.transform.parent.parent.GetChild(0).GetComponent<Button>().interactable = false; ;
+            blockedMovie.transform.parent.parent.GetChild(0).GetComponent<Button>().interactable = false;
         }
 
 

@@ -18,7 +18,6 @@ public class SmoothCamera : MonoBehaviour
     void Awake()
     {
         // Level objects under LEVELS are ordered so child n-1 is level n.
-        GameObject map = GameObject.Find("LEVELS").transform.GetChild(Interface.LevelNumber - 1).FindChild("Map").gameObject;
         bg = GameObject.Find("LEVELS").transform.GetChild(Interface.LevelNumber - 1).FindChild("BG").gameObject;
 
         if (Application.platform == RuntimePlatform.Android)
@@ -76,7 +75,7 @@ public class SmoothCamera : MonoBehaviour
 
         }
 
-        Vector3 newV = new Vector3(bg.transform.position.x, bg.transform.position.y, bg.transform.position.z);
+        Vector3 newV = bg.transform.position;
         // Reads target without the null check above, so a missing target throws here.
         if(target.GetComponent<CarScript>().grounded)
         {

@@ -22,10 +22,8 @@ public class StarsDisplay : MonoBehaviour {
 
         if (PlayerPrefs.HasKey("Level" + levelChanger + "Record"))
         {
-            Text textComponent = recordText.GetComponent<Text>();
-            
             // Appends the record to the label's existing text.
-            textComponent.text += PlayerPrefs.GetInt("Level" + levelChanger + "Record");
+            recordText.GetComponent<Text>().text += PlayerPrefs.GetInt("Level" + levelChanger + "Record");
         }
         else
             recordText.GetComponent<Text>().text += "0";

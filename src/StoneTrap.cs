@@ -24,7 +24,7 @@ public class StoneTrap : MonoBehaviour
 
     void Create()
     {
-        GameObject newStone = Instantiate(gameObject, transform.parent) as GameObject;
+        GameObject newStone = Instantiate(gameObject, transform.parent);
         // spawnPosition is set in Start, so a clone made before its own Start still uses the
         // source's value.
         newStone.transform.localPosition = spawnPosition;

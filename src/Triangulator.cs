@@ -43,7 +43,6 @@ public class Triangulator
 		// After 2 * nv tries with no ear cut, this returns only the triangles found so far. That
 		// happens for self-intersecting or degenerate input.
 		int count = 2 * nv;
-		int m=0;
 		for( int v = nv - 1; nv > 2; )
 		{
 			if ((count --) <= 0)
@@ -68,7 +67,6 @@ public class Triangulator
 				indices.Add(a);
 				indices.Add(b);
 				indices.Add(c);
-				m++;
 				
 				for(s = v, t = v + 1; t < nv; s++, t++) 
 					V[s] = V[t]; 

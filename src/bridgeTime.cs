@@ -24,7 +24,7 @@ public class bridgeTime : MonoBehaviour
         bridge[0]= pieceOfBridge;
         for (int i = 0; i < countImpair; i++)
         {
-            GameObject nextPieceOfBridge = Instantiate(pieceOfBridge,this.transform) as GameObject;
+            GameObject nextPieceOfBridge = Instantiate(pieceOfBridge,this.transform);
             // Each clone sits 0.176 further right than the last, so piece i is at x0 + 0.176 * i.
             // The two-argument Vector3 sets z to 0.
             nextPieceOfBridge.transform.localPosition = new Vector3(pieceOfBridge.transform.localPosition.x + offsetX, pieceOfBridge.transform.localPosition.y);
