@@ -36,7 +36,7 @@ public class CoinGenerator : MonoBehaviour {
 					for (int k = 0; k < howMuchToPlant; k++) {
 						GameObject newCoin = Instantiate(coinPrefab, maps [i].transform);
 						newCoin.transform.localPosition = new Vector2 (PointsOfMapPolygon [i] [j + k].x, PointsOfMapPolygon [i] [j + k].y + 0.2f);
-						newCoin.transform.SetParent (transform.GetChild (Interface.LevelNumber - 1).FindChild ("Coins").transform);
+						newCoin.transform.SetParent (transform.GetChild (Interface.LevelNumber - 1).FindChild ("Coins"));
 					}
 
 				}

@@ -182,11 +182,11 @@ public class Interface : MonoBehaviour {
 
     void Update() {
         if (currentFuel != FuelOnMap.Length)
-            fuelText.text = "" + (int)-(currentCar.transform.GetChild(0).transform.position.x - FuelOnMap[currentFuel].transform.position.x);
+            fuelText.text = "" + (int)-(currentCar.transform.GetChild(0).position.x - FuelOnMap[currentFuel].transform.position.x);
         else
             fuelText.text = "-";
 
-        finishOffset = FinishSpot.transform.position.x - Cars[currentCarId].transform.GetChild(0).transform.position.x;
+        finishOffset = FinishSpot.transform.position.x - Cars[currentCarId].transform.GetChild(0).position.x;
         // Distance covered is the level length minus what remains to the finish, e.g. 500 - 320 =
         // 180.
         currentDistance = mapsLength - finishOffset;

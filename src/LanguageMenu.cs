@@ -14,8 +14,8 @@ public class LanguageMenu : MonoBehaviour
 	void Awake ()
 	{
 		// GameObject.Find returns null when no active object is named "Canvas", and the first
-		// GetChild below then throws. The trailing .gameObject returns the same object.
-		Canvas = GameObject.Find ("Canvas").gameObject;
+		// GetChild below then throws.
+		Canvas = GameObject.Find ("Canvas");
 		// Every language listed here shares the English labels. Any language not listed and not
 		// handled by a branch below (Russian, for example) matches no branch, so the scene's own
 		// text stays as authored.

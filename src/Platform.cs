@@ -20,7 +20,7 @@ public class Platform : MonoBehaviour
     {
         Transform obj1 = transform.GetChild(0);
         
-        if (obj1.transform.localPosition.x == 0)
+        if (obj1.localPosition.x == 0)
         {
             isVertical = true;
         }
@@ -34,7 +34,7 @@ public class Platform : MonoBehaviour
         startSpot = transform.localPosition;
 
         // Read after reparenting, so this is relative to the same parent as startSpot.
-        targetSpot = obj1.transform.localPosition;
+        targetSpot = obj1.localPosition;
         
         if (isVertical)
         {
