@@ -136,14 +136,14 @@ public class Interface : MonoBehaviour {
         // Once more than 63 samples build up, they collapse into their integer mean as one sample,
         // so later samples outweigh the earlier history.
         if (speeds.Count > 63) {
-            float m = 0;
+            float sum = 0;
             for (int i = 0; i < speeds.Count; i++) {
-                m += speeds[i];
+                sum += speeds[i];
             }
 
             // The mean is truncated before storing, so 37.9 becomes 37 and each collapse loses the
             // fraction.
-            float mean = (int)(m / speeds.Count);
+            float mean = (int)(sum / speeds.Count);
 
             speeds.Clear();
             speeds.Add(mean);
@@ -155,12 +155,12 @@ public class Interface : MonoBehaviour {
             // Reads back the speedometer text written in Update, so that label must always hold a
             // plain integer.
             speeds.Add(float.Parse(speedometer2.text));
-            float m = 0;
+            float sum = 0;
             for (int i = 0; i < speeds.Count; i++) {
-                m += speeds[i];
+                sum += speeds[i];
             }
 
-            float mean = (int)(m / speeds.Count);
+            float mean = (int)(sum / speeds.Count);
 
             cSpeedText.text = mean.ToString();
             Invoke("MeanSpeed", 0.3f);

@@ -509,9 +509,9 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
     /// </summary>
     public void TryToBuyCoins(int numberOfOrder)
     {
-        Transform parentt = GameObject.Find("Canvas").transform.FindChild("Panels").GetChild(2).GetChild(1).GetChild(0).GetChild(1);
-        int coins = int.Parse(parentt.GetChild(numberOfOrder).GetChild(0).GetChild(0).GetComponent<Text>().text);
-        int dollars = int.Parse(parentt.GetChild(numberOfOrder).GetChild(1).GetChild(0).GetComponent<Text>().text);
+        Transform shopItems = GameObject.Find("Canvas").transform.FindChild("Panels").GetChild(2).GetChild(1).GetChild(0).GetChild(1);
+        int coins = int.Parse(shopItems.GetChild(numberOfOrder).GetChild(0).GetChild(0).GetComponent<Text>().text);
+        int dollars = int.Parse(shopItems.GetChild(numberOfOrder).GetChild(1).GetChild(0).GetComponent<Text>().text);
         if (dollars <= PlayerPrefs.GetInt("Dollars"))
         {
             PlayerPrefs.SetInt("Dollars", PlayerPrefs.GetInt("Dollars") - dollars);

@@ -18,9 +18,9 @@ public class Platform : MonoBehaviour
     
     void Awake()
     {
-        Transform obj1 = transform.GetChild(0);
+        Transform marker = transform.GetChild(0);
         
-        if (obj1.localPosition.x == 0)
+        if (marker.localPosition.x == 0)
         {
             isVertical = true;
         }
@@ -29,12 +29,12 @@ public class Platform : MonoBehaviour
 
         // Detaches the marker so it stays fixed while the platform moves; it must happen before
         // reading targetSpot in the parent's space.
-        obj1.SetParent(transform.parent);
+        marker.SetParent(transform.parent);
         
         startSpot = transform.localPosition;
 
         // Read after reparenting, so this is relative to the same parent as startSpot.
-        targetSpot = obj1.localPosition;
+        targetSpot = marker.localPosition;
         
         if (isVertical)
         {
