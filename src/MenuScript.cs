@@ -149,7 +149,7 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
 
         // isLook has three slots; a larger index would throw, so only coin videos 0 to 2 are
         // recorded.
-        if (numOfVideo < 3)
+        if (numOfVideo < isLook.Length)
         isLook[numOfVideo] = true;
 
         // Watching all three coin videos in one session unlocks the dollar video; isDollarVideo
@@ -310,7 +310,7 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
 
             // Stars are read from the panel's second child; it needs at least five children.
             Image[] stars = new Image[5];
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < stars.Length; i++)
             {
                 stars[i] = RewardPanel.transform.GetChild(1).GetChild(i).GetComponent<Image>();
             }

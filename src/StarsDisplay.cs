@@ -31,7 +31,7 @@ public class StarsDisplay : MonoBehaviour {
         
 
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < stars.Length; i++)
         {
             stars[i] = transform.GetChild(i + 1).GetComponent<Image>();
         }
@@ -62,7 +62,7 @@ public class StarsDisplay : MonoBehaviour {
 
                 howToOpenText.gameObject.SetActive(false);
                 recordText.gameObject.SetActive(true);
-                for (var i = 0; i < 3; i++)
+                for (var i = 0; i < stars.Length; i++)
                 {
                     stars[i].gameObject.SetActive(true);
                 }
@@ -73,7 +73,7 @@ public class StarsDisplay : MonoBehaviour {
 
                 howToOpenText.gameObject.SetActive(true);
                 recordText.gameObject.SetActive(false);
-                for (var i = 0; i < 3; i++)
+                for (var i = 0; i < stars.Length; i++)
                 {
                     stars[i].gameObject.SetActive(false);
                 }
@@ -96,7 +96,7 @@ public class StarsDisplay : MonoBehaviour {
             
             howToOpenText.gameObject.SetActive(false);
             recordText.gameObject.SetActive(true);
-            for (var i = 0; i < 3; i++)
+            for (var i = 0; i < stars.Length; i++)
             {
                 stars[i].gameObject.SetActive(true);
             }
