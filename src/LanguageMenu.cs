@@ -63,8 +63,8 @@ public class LanguageMenu : MonoBehaviour
 			// larger one leaves the extra "record" labels unchanged.
 			for (int i = 0; i < 6; i++) 
 			{
-				// Only the prefix is set here, with a trailing space. The record value is
-				// presumably appended to this text by other code.
+				// Only the prefix is set here, with a trailing space, for StarsDisplay to append
+				// the record to.
 				Canvas.transform.GetChild(2).GetChild(0).GetChild(1).GetChild(0).GetChild(i).FindChild("record").GetComponent<Text>().text = "Рекорд: ";
 			}
 				
@@ -115,8 +115,7 @@ public class LanguageMenu : MonoBehaviour
 			// Bonus-video panel description. The \n starts the second sentence on a new line.
 			Canvas.transform.GetChild(2).GetChild(3).GetChild(0).GetComponent<Text>().text = "Дивись відео щодня для отримання бонусів. \nЩоб подивитися заблоковане відео, подивись спочатку інші.";
 
-			// Loops over four bonus videos. Child 1 of each gets only the reward prefix, and the
-			// amount is presumably filled in elsewhere.
+			// Loops over four bonus videos. Child 1 of each gets only the reward prefix.
 			for (int i = 0; i < 4; i++) 
 			{
 				Canvas.transform.GetChild(2).GetChild(3).GetChild(1).GetChild(0).GetChild(i).GetChild(1).GetComponent<Text>().text = "Нагорода: ";
